@@ -1,0 +1,9 @@
+namespace Jalronor.Sdk.ApiClient.ProductAccess;
+
+public enum JalronorSitePage
+{
+	SignUp,
+	ForgotPassword,
+	Pricing,
+	Subscription
+}

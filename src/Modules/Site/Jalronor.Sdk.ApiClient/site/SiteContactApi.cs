@@ -1,0 +1,12 @@
+using Jalronor.Sdk.Site.Contracts;
+using Refit;
+
+namespace Jalronor.Sdk.ApiClient.Site;
+
+public interface ISiteContactApi
+{
+    [Post("/api/v1/contacts")]
+    Task<IApiResponse<SiteContactResponse>> ContactAsync(
+        [Body(BodySerializationMethod.Serialized)] CreateSiteContactRequest request,
+        CancellationToken cancellationToken = default);
+}

@@ -1,0 +1,12 @@
+using Jalronor.Sdk.Site.Contracts;
+using Refit;
+
+namespace Jalronor.Sdk.ApiClient.Site;
+
+public interface ISiteEventsApi
+{
+    [Post("/api/v1/events")]
+    Task<IApiResponse<SiteEventResponse>> EventAsync(
+        [Body(BodySerializationMethod.Serialized)] SiteEventRequest request,
+        CancellationToken cancellationToken = default);
+}
