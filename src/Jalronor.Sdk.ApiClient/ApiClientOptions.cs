@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using Jalronor.Sdk.ApiClient.Resilience;
-using Jalronor.Sdk.Composition;
 using Jalronor.Sdk.Composition.Settings;
 using Microsoft.Extensions.Options;
 

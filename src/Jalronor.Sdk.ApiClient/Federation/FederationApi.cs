@@ -1,6 +1,5 @@
 using System.Net.Http.Json;
-using Jalronor.Core.Application.Success;
-using Jalronor.Sdk.Federation.Contracts;
+using Jalronor.Sdk.Identity.Contracts;
 using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Federation;
@@ -13,4 +12,35 @@ namespace Jalronor.Sdk.ApiClient.Federation;
 /// </summary>
 public partial interface IFederationApi
 {
+    [Get(".")]
+    Task<IApiResponse<FederationResponse>> FederationAsync(
+        [Header("X-Jalronor-App")] string? app = null,
+        [Header("X-Jalronor-Tenant")] Guid? tenant = null,
+        CancellationToken cancellationToken = default);
+
+    [Delete(".")]
+    Task<IApiResponse> TurnOffAsync(
+        [Header("X-Jalronor-App")] string? app = null,
+        [Header("X-Jalronor-Tenant")] Guid? tenant = null,
+        CancellationToken cancellationToken = default);
+
+    [Get("./domains")]
+    Task<IApiResponse<FederationDomainsResponse>> DomainsAsync(
+        [Header("X-Jalronor-App")] string? app = null,
+        [Header("X-Jalronor-Tenant")] Guid? tenant = null,
+        CancellationToken cancellationToken = default);
+
+    [Post("./domains")]
+    Task<IApiResponse<FederationDomainResponse>> ClaimAsync(
+        [Body] ClaimDomainRequest request,
+        [Header("X-Jalronor-App")] string? app = null,
+        [Header("X-Jalronor-Tenant")] Guid? tenant = null,
+        CancellationToken cancellationToken = default);
+
+    [Delete("./domains/{domain}")]
+    Task<IApiResponse> DropAsync(
+        string domain,
+        [Header("X-Jalronor-App")] string? app = null,
+        [Header("X-Jalronor-Tenant")] Guid? tenant = null,
+        CancellationToken cancellationToken = default);
 }

@@ -6,18 +6,8 @@ using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Members;
 
-internal interface IMembersApi
+public partial interface IMembersApi
 {
-	[Get(".")]
-	Task<IApiResponse<MembersResponse>> MembersAsync(
-		int? page = null,
-		int? size = null,
-		string? search = null,
-		string? status = null,
-		[Header("X-Jalronor-App")] string? app = null,
-		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
-		CancellationToken cancellationToken = default);
-
 	[Get("./of-the-app/people")]
 	Task<IApiResponse<PeopleResponse>> PeopleAsync(
 		int? page = null,
@@ -56,12 +46,6 @@ internal interface IMembersApi
 		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
 		CancellationToken cancellationToken = default);
 
-	[Delete("./invitations/{id}")]
-	Task<IApiResponse> RevokeInvitationAsync(Guid id,
-		[Header("X-Jalronor-App")] string? app = null,
-		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
-		CancellationToken cancellationToken = default);
-
 	[Post("./invitations/read")]
 	Task<IApiResponse<InvitationOfTokenResponse>> ReadInvitationAsync([Body] ReadInvitationRequest request,
 		[Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
@@ -71,12 +55,6 @@ internal interface IMembersApi
 	Task<IApiResponse<AccessResponse>> AcceptInvitationAsync([Body] AcceptInvitationRequest request,
 		[Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
 		[Property("Jalronor.ApiClient.OwnTenant")] bool ownTenant = true,
-		CancellationToken cancellationToken = default);
-
-	[Delete("./{id}")]
-	Task<IApiResponse> TurnOffAsync(Guid id,
-		[Header("X-Jalronor-App")] string? app = null,
-		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
 		CancellationToken cancellationToken = default);
 
 	[Get("./{id}/access")]
@@ -91,38 +69,14 @@ internal interface IMembersApi
 		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
 		CancellationToken cancellationToken = default);
 
-	[Delete("./{id}/sessions/{sessionId}")]
-	Task<IApiResponse> EndSessionAsync(Guid id, Guid sessionId,
-		[Header("X-Jalronor-App")] string? app = null,
-		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
-		CancellationToken cancellationToken = default);
-
-	[Delete("./{id}/sessions")]
-	Task<IApiResponse> EndSessionsAsync(Guid id,
-		[Header("X-Jalronor-App")] string? app = null,
-		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
-		CancellationToken cancellationToken = default);
-
 	[Put("./{id}/roles")]
 	Task<IApiResponse<MemberAccessResponse>> DeclareRolesAsync(Guid id, [Body] AssignRoleRequest request,
 		[Header("X-Jalronor-App")] string? app = null,
 		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
 		CancellationToken cancellationToken = default);
 
-	[Delete("./{id}/roles/{roleId}")]
-	Task<IApiResponse> RemoveRoleAsync(Guid id, string roleId,
-		[Header("X-Jalronor-App")] string? app = null,
-		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
-		CancellationToken cancellationToken = default);
-
 	[Post("./{id}/permissions")]
 	Task<IApiResponse> GrantPermissionAsync(Guid id, [Body] GrantPermissionRequest request,
-		[Header("X-Jalronor-App")] string? app = null,
-		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
-		CancellationToken cancellationToken = default);
-
-	[Delete("./{id}/permissions/{permission}")]
-	Task<IApiResponse> RevokePermissionAsync(Guid id, string permission,
 		[Header("X-Jalronor-App")] string? app = null,
 		[Header("X-Jalronor-Tenant")] Guid? tenant = null,
 		CancellationToken cancellationToken = default);

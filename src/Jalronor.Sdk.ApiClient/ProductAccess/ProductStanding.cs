@@ -208,7 +208,7 @@ public sealed partial class ProductAccess
 			}
 			// Any other refusal drops the machine's online license.
 			await LetGoOfTheOnlineLicenseAsync(decision, cancellationToken).ConfigureAwait(false);
-			return string.Equals(result.Problem?.Code, "entitlements.license.machine_limit", StringComparison.Ordinal) ? ProductStanding.Held : ProductStanding.Unlicensed;
+			return string.Equals(result.Problem?.Code, "entitlements.license.machine_limit", StringComparison.Ordinal) ? ProductStanding.MachineLimit : ProductStanding.NoPlan;
 		}
 		var token = result.Value?.Token;
 		var claims = Verified(token, machine, nonce);
@@ -391,7 +391,7 @@ public sealed partial class ProductAccess
 		return new ProductAnswer
 		{
 			Standing = Standing,
-			Refusal = IsOutOfReach(problem) ? ProductRefusal.OutOfReach : string.Equals(problem?.Code, InvalidCredentialCode, StringComparison.Ordinal) ? ProductRefusal.Rejected : ProductRefusal.Refused,
+			Refusal = IsOutOfReach(problem) ? ProductRefusal.Unreachable : string.Equals(problem?.Code, InvalidCredentialCode, StringComparison.Ordinal) ? ProductRefusal.InvalidCredential : ProductRefusal.Refused,
 			Detail = IsOutOfReach(problem) ? null : problem?.Detail is { Length: > 0 } detail ? detail : null,
 		};
 	}

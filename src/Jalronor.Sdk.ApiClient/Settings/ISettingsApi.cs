@@ -5,7 +5,7 @@ using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Settings;
 
-internal interface ISettingsApi
+public partial interface ISettingsApi
 {
 	[Get("./schema")]
 	Task<IApiResponse<SettingsResponse>> SchemaAsync([Header("X-Jalronor-App")] string app,

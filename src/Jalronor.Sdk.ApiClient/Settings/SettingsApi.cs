@@ -1,5 +1,3 @@
-using Jalronor.Core.Application.Success;
-using Jalronor.Sdk.Settings.Contracts;
 using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Settings;

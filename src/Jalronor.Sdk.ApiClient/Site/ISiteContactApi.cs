@@ -6,7 +6,7 @@ using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Site;
 
-internal interface ISiteContactApi
+public partial interface ISiteContactApi
 {
 	[Post("/site/v1/contact")]
 	Task<IApiResponse> SendAsync([Body] SiteContactRequest message, CancellationToken cancellationToken = default);

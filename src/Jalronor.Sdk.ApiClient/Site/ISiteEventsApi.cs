@@ -1,12 +1,12 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Jalronor.Sdk.ApiClient.Results;
-using Jalronor.Sdk.AppCatalog.Contracts;
+using Jalronor.Sdk.Site.Contracts;
 using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Site;
 
-internal interface ISiteEventsApi
+public partial interface ISiteEventsApi
 {
 	[Post("/site/v1/events")]
 	Task<IApiResponse> TellAsync([Body] SiteEventRequest told, CancellationToken cancellationToken = default);

@@ -8,7 +8,7 @@ using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Storage;
 
-internal interface IStorageApi
+public partial interface IStorageApi
 {
 	[Multipart("----MyGreatBoundary")]
 	[Post("./files")]

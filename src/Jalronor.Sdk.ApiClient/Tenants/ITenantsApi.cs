@@ -6,7 +6,7 @@ using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Tenants;
 
-internal interface ITenantsApi
+public partial interface ITenantsApi
 {
 	[Get(".")]
 	Task<IApiResponse<TenantsResponse>> TenantsAsync(

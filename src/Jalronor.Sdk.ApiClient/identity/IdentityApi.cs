@@ -1,8 +1,6 @@
 using System.Net.Http.Json;
-using Jalronor.Core.Application.Success;
-using Jalronor.Sdk.Federation.Contracts;
 using Jalronor.Sdk.ApiClient.Federation;
-using Jalronor.Sdk.Identity.Api.Contracts;
+using Jalronor.Sdk.Identity.Contracts;
 using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Identity;
@@ -15,4 +13,90 @@ namespace Jalronor.Sdk.ApiClient.Identity;
 /// </summary>
 public partial interface IIdentityApi
 {
+    [Get("./external/providers")]
+    Task<IApiResponse<ExternalProvidersResponse>> ProvidersAsync(
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Get("./password/policy")]
+    Task<IApiResponse<PasswordPolicyResponse>> PasswordPolicyAsync(
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Get("./me")]
+    Task<IApiResponse<CurrentUserResponse>> MeAsync(
+        CancellationToken cancellationToken = default);
+
+    [Post("./sign-up")]
+    Task<IApiResponse<AccessResponse>> SignUpAsync(
+        [Body] SignUpRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property("Jalronor.ApiClient.OwnTenant")] bool ownTenant = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./sign-in")]
+    Task<IApiResponse<AccessResponse>> SignInAsync(
+        [Body] SignInRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./refresh")]
+    Task<IApiResponse<AccessResponse>> RefreshAsync(
+        [Body] RefreshRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./sign-out")]
+    Task<IApiResponse> SignOutAsync(
+        CancellationToken cancellationToken = default);
+
+    [Post("./external/{provider}/start")]
+    Task<IApiResponse<ExternalStartResponse>> StartExternalAsync(
+        string provider,
+        [Body] StartExternalRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./external/exchange")]
+    Task<IApiResponse<AccessResponse>> ExchangeExternalAsync(
+        [Body] ExchangeExternalRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./email/verify")]
+    Task<IApiResponse<EmailVerificationResponse>> VerifyEmailAsync(
+        [Body] VerifyEmailRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./email/verification")]
+    Task<IApiResponse<EmailVerificationResponse>> ResendEmailVerificationAsync(
+        CancellationToken cancellationToken = default);
+
+    [Post("./password/reset-requests")]
+    Task<IApiResponse> RequestPasswordResetAsync(
+        [Body] RequestPasswordResetRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./password/reset")]
+    Task<IApiResponse> ResetPasswordAsync(
+        [Body] ResetPasswordRequest request,
+        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        CancellationToken cancellationToken = default);
+
+    [Post("./me/closure")]
+    Task<IApiResponse> CloseAccountAsync(
+        [Body] CloseAccountRequest request,
+        CancellationToken cancellationToken = default);
+
+    [Put("./me/name")]
+    Task<IApiResponse<CurrentUserResponse>> RenameAsync(
+        [Body] RenameUserRequest request,
+        CancellationToken cancellationToken = default);
+
+    [Put("./me/password")]
+    Task<IApiResponse> ChangePasswordAsync(
+        [Body] ChangePasswordRequest request,
+        CancellationToken cancellationToken = default);
 }

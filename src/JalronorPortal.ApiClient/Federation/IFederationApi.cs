@@ -11,16 +11,16 @@ namespace Jalronor.Sdk.ApiClient.Federation;
 /// writing the federation settings. Every call can carry X-Jalronor-App and
 /// X-Jalronor-Tenant headers.
 /// </summary>
-public interface IFederationApi
+public partial interface IFederationApi
 {
-    [Post("/domains/{domain}/verify")]
+    [Post("./domains/{domain}/verify")]
     Task<IApiResponse<FederationDomainResponse>> VerifyAsync(
         string domain,
         [Header("X-Jalronor-App")] string? app = null,
         [Header("X-Jalronor-Tenant")] Guid? tenant = null,
         CancellationToken cancellationToken = default);
 
-    [Put("/")]
+    [Put(".")]
     Task<IApiResponse<FederationResponse>> WriteAsync(
         [Body] WriteFederationRequest request,
         [Header("X-Jalronor-App")] string? app = null,

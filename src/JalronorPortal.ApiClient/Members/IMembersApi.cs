@@ -14,12 +14,12 @@ namespace Jalronor.Sdk.ApiClient.Members;
 /// Every call can carry X-Jalronor-App and X-Jalronor-Tenant headers so the
 /// request is scoped to the caller's app and tenant.
 /// </summary>
-public interface IMembersApi
+public partial interface IMembersApi
 {
 	/// <summary>
 	/// Sends the invitation described by <paramref name="request"/>.
 	/// </summary>
-	[Post("/")]
+	[Post(".")]
 	Task<IApiResponse<InviteResponse>> InviteAsync(
 		[Body] InviteDto request,
 		[Header("X-Jalronor-App")] string? app = null,
@@ -31,7 +31,7 @@ public interface IMembersApi
 	/// filtered by <paramref name="search"/> and <paramref name="status"/>.
 	/// Query values left null are not sent.
 	/// </summary>
-	[Get("/")]
+	[Get(".")]
 	Task<IApiResponse<MembersResponse>> MembersAsync(
 		[Query] int? page = null,
 		[Query] int? size = null,
@@ -44,7 +44,7 @@ public interface IMembersApi
 	/// <summary>
 	/// Revokes a pending invitation.
 	/// </summary>
-	[Delete("/invitations/{id}")]
+	[Delete("./invitations/{id}")]
 	Task<IApiResponse> RevokeInvitationAsync(
 		Guid id,
 		[Header("X-Jalronor-App")] string? app = null,
@@ -54,7 +54,7 @@ public interface IMembersApi
 	/// <summary>
 	/// Turns off the member with the given id.
 	/// </summary>
-	[Delete("/{id}")]
+	[Delete("./{id}")]
 	Task<IApiResponse> TurnOffAsync(
 		Guid id,
 		[Header("X-Jalronor-App")] string? app = null,
@@ -66,7 +66,7 @@ public interface IMembersApi
 	/// </summary>
 	/// <param name="id">The member's id, not the session id.</param>
 	/// <param name="sessionId">The session id to end (within that member).</param>
-	[Delete("/{id}/sessions/{sessionId}")]
+	[Delete("./{id}/sessions/{sessionId}")]
 	Task<IApiResponse> EndSessionAsync(
 		Guid id,
 		Guid sessionId,
@@ -78,7 +78,7 @@ public interface IMembersApi
 	/// Ends every one of the member's sessions.
 	/// </summary>
 	/// <param name="id">The member's id, not a session id.</param>
-	[Delete("/{id}/sessions")]
+	[Delete("./{id}/sessions")]
 	Task<IApiResponse> EndSessionsAsync(
 		Guid id,
 		[Header("X-Jalronor-App")] string? app = null,
@@ -88,7 +88,7 @@ public interface IMembersApi
 	/// <summary>
 	/// Removes one role from the member.
 	/// </summary>
-	[Delete("/{id}/roles/{roleId}")]
+	[Delete("./{id}/roles/{roleId}")]
 	Task<IApiResponse> RemoveRoleAsync(
 		Guid id,
 		string roleId,
@@ -99,7 +99,7 @@ public interface IMembersApi
 	/// <summary>
 	/// Revokes one permission key from the member.
 	/// </summary>
-	[Delete("/{id}/permissions/{permission}")]
+	[Delete("./{id}/permissions/{permission}")]
 	Task<IApiResponse> RevokePermissionAsync(
 		Guid id,
 		string permission,

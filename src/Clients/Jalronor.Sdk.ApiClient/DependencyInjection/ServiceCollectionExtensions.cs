@@ -233,7 +233,7 @@ public static class ServiceCollectionExtensions
     private static RefitSettings RefitSettings() => new()
     {
         ContentSerializer = new SystemTextJsonContentSerializer(ApiClientSerialization.Json),
-        UrlResolution = UrlResolutionMode.ClearRelativeBaseAddress,
+        UrlResolution = UrlResolutionMode.Rfc3986,
     };
 
     private static void AddSiteEvents(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool resilience)

@@ -1,7 +1,5 @@
 using System.Net.Http.Json;
-using Jalronor.Sdk.AccessManager.Members.Contracts;
 using Jalronor.Sdk.AppCatalog.Contracts;
-using Jalronor.Sdk.Identity.Api.Contracts;
 using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Members;

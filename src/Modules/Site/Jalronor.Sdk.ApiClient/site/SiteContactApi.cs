@@ -3,7 +3,7 @@ using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Site;
 
-public interface ISiteContactApi
+public partial interface ISiteContactApi
 {
     [Post("/api/v1/contacts")]
     Task<IApiResponse<SiteContactResponse>> ContactAsync(

@@ -3,7 +3,7 @@ using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Site;
 
-public interface ISiteEventsApi
+public partial interface ISiteEventsApi
 {
     [Post("/api/v1/events")]
     Task<IApiResponse<SiteEventResponse>> EventAsync(

@@ -1,7 +1,4 @@
 using System.Net.Http.Json;
-using Jalronor.Core.Application.Success;
-using Jalronor.Sdk.Tenants.Api.Contracts;
-using Jalronor.Sdk.Identity.Api.Contracts;
 using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Tenants;

@@ -1,3 +1,4 @@
+using Jalronor.Sdk.ApiClient.DependencyInjection;
 using Jalronor.Sdk.Composition.Modules;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;

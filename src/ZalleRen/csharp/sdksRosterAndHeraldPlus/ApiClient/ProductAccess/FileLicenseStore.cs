@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using System.IO;
 using System.Text.Json;
-using Jalronor.Sdk.Application.Licensing;
 using Jalronor.Sdk.ApiClient.Serialization;
 using Jalronor.Sdk.Desktop.Storage;
 using Jalronor.Sdk.Identity.Contracts;
