@@ -1,0 +1,43 @@
+using System.Net;
+using Jalronor.Sdk.ApiClient.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Refit;
+
+namespace Jalronor.Sdk.ApiClient.Tests;
+
+/// <summary>A host's own Refit interface, added with <c>Client&lt;TApi&gt;()</c>.</summary>
+public interface IEchoApi
+{
+    [Get("/echo")]
+    Task<IApiResponse> PlainAsync(CancellationToken cancellationToken = default);
+
+    [Get("/echo")]
+    Task<IApiResponse> OwnTenantAsync([Header("X-Tenant-Id")] string tenant, [Property(ApiRequestOptions.OwnTenantProperty)] bool ownTenant = true, CancellationToken cancellationToken = default);
+
+    [Post("/echo")]
+    Task<IApiResponse> PostAsync(CancellationToken cancellationToken = default);
+}
+
+/// <summary>The server end of every client, in place of the network: it answers as told and keeps what it was sent.</summary>
+public sealed class Recorder(Func<HttpRequestMessage, HttpStatusCode> answer) : HttpMessageHandler
+{
+    public List<HttpRequestMessage> Sent { get; } = [];
+
+    public HttpRequestMessage Last => Sent[^1];
+
+    /// <summary>How long it takes to answer.</summary>
+    public TimeSpan Delay { get; init; }
+
+    protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+    {
+        lock (Sent)
+        {
+            Sent.Add(request);
+        }
+        await Task.Delay(Delay, cancellationToken);
+        return new HttpResponseMessage(answer(request)) { Content = new StringContent("{}") };
+    }
+
+    /// <summary>Puts this in place of the network under every client of <paramref name="services"/>.</summary>
+    public void Serve(IServiceCollection services) => services.ConfigureHttpClientDefaults(client => client.ConfigurePrimaryHttpMessageHandler(() => this));
+}
