@@ -29,7 +29,8 @@ public sealed class MembersTenantsFederationTests(BackendFixture backend)
         Assert.True((await members.RemoveRoleAsync(id, "viewer", default)).IsSuccess);
         Assert.True((await members.GrantPermissionAsync(id, new GrantPermissionRequest { Permission = "reports:read" }, default)).IsSuccess);
         var granted = (await members.AccessAsync(id, default)).Value!;
-        Assert.Equal((["editor"], ["reports:read"]), (granted.Roles.ToArray(), granted.Permissions.ToArray()));
+        Assert.Equal(["editor"], granted.Roles);
+        Assert.Equal(["reports:read"], granted.Permissions);
         Assert.True((await members.RevokePermissionAsync(id, "reports:read", default)).IsSuccess);
         Assert.Empty((await members.AccessAsync(id, default)).Value!.Permissions);
 

@@ -1,6 +1,7 @@
 using System.Net;
 using Jalronor.Sdk.ApiClient.Http;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Http;
 using Refit;
 
 namespace Jalronor.Sdk.ApiClient.Tests;
@@ -35,9 +36,10 @@ public sealed class Recorder(Func<HttpRequestMessage, HttpStatusCode> answer) : 
             Sent.Add(request);
         }
         await Task.Delay(Delay, cancellationToken);
-        return new HttpResponseMessage(answer(request)) { Content = new StringContent("{}") };
+        return new HttpResponseMessage(answer(request)) { Content = new StringContent("{}"), RequestMessage = request };
     }
 
     /// <summary>Puts this in place of the network under every client of <paramref name="services"/>.</summary>
-    public void Serve(IServiceCollection services) => services.ConfigureHttpClientDefaults(client => client.ConfigurePrimaryHttpMessageHandler(() => this));
+    public void Serve(IServiceCollection services) =>
+        services.ConfigureAll<HttpClientFactoryOptions>(options => options.HttpMessageHandlerBuilderActions.Add(builder => builder.PrimaryHandler = this));
 }

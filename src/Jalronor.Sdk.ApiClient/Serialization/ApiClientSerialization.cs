@@ -1,4 +1,5 @@
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 
 namespace Jalronor.Sdk.ApiClient.Serialization;
 
@@ -6,5 +7,5 @@ namespace Jalronor.Sdk.ApiClient.Serialization;
 public static class ApiClientSerialization
 {
     /// <summary>The options every body and every kept file is written and read with.</summary>
-    public static JsonSerializerOptions Json { get; } = new(JsonSerializerDefaults.Web);
+    public static JsonSerializerOptions Json { get; } = new(JsonSerializerDefaults.Web) { TypeInfoResolver = new DefaultJsonTypeInfoResolver() };
 }
