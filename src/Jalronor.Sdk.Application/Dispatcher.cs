@@ -1,4 +1,4 @@
-using System.Runtime.ExceptionServices;
+using System.Reflection;
 using Jalronor.Sdk.Application.Commands;
 using Jalronor.Sdk.Application.Handlers;
 using Jalronor.Sdk.Application.Queries;
@@ -48,14 +48,6 @@ public sealed class Dispatcher : IDispatcher
     private Task Handle(Type handlerType, object request, CancellationToken cancellationToken)
     {
         var handler = _services.GetRequiredService(handlerType);
-        try
-        {
-            return (Task)handlerType.GetMethod("HandleAsync")!.Invoke(handler, [request, cancellationToken])!;
-        }
-        catch (System.Reflection.TargetInvocationException thrown) when (thrown.InnerException is { } inner)
-        {
-            ExceptionDispatchInfo.Capture(inner).Throw();
-            throw;
-        }
+        return (Task)handlerType.GetMethod("HandleAsync")!.Invoke(handler, BindingFlags.DoNotWrapExceptions, null, [request, cancellationToken], null)!;
     }
 }

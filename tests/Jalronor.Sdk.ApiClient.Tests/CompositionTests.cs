@@ -123,13 +123,4 @@ public sealed class CompositionTests(BackendFixture backend)
 
         public ValueTask ClearAsync(CancellationToken cancellationToken) => ValueTask.CompletedTask;
     }
-
-    private sealed class Secrets : Desktop.Storage.ISecretStore
-    {
-        public Task<string?> ReadAsync(string key, CancellationToken cancellationToken) => Task.FromResult<string?>(null);
-
-        public Task WriteAsync(string key, string value, CancellationToken cancellationToken) => Task.CompletedTask;
-
-        public Task DeleteAsync(string key, CancellationToken cancellationToken) => Task.CompletedTask;
-    }
 }

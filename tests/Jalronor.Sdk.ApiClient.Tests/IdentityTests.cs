@@ -192,23 +192,4 @@ public sealed class IdentityTests(BackendFixture backend)
             CultureInfo.CurrentUICulture = culture;
         }
     }
-
-    private sealed class Secrets : ISecretStore
-    {
-        public Dictionary<string, string> Kept { get; } = [];
-
-        public Task<string?> ReadAsync(string key, CancellationToken cancellationToken) => Task.FromResult(Kept.GetValueOrDefault(key));
-
-        public Task WriteAsync(string key, string value, CancellationToken cancellationToken)
-        {
-            Kept[key] = value;
-            return Task.CompletedTask;
-        }
-
-        public Task DeleteAsync(string key, CancellationToken cancellationToken)
-        {
-            Kept.Remove(key);
-            return Task.CompletedTask;
-        }
-    }
 }

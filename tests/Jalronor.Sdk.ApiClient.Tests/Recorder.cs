@@ -1,5 +1,6 @@
 using System.Net;
 using Jalronor.Sdk.ApiClient.Http;
+using Jalronor.Sdk.Desktop.Storage;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Http;
 using Refit;
@@ -42,4 +43,24 @@ public sealed class Recorder(Func<HttpRequestMessage, HttpStatusCode> answer) : 
     /// <summary>Puts this in place of the network under every client of <paramref name="services"/>.</summary>
     public void Serve(IServiceCollection services) =>
         services.ConfigureAll<HttpClientFactoryOptions>(options => options.HttpMessageHandlerBuilderActions.Add(builder => builder.PrimaryHandler = this));
+}
+
+/// <summary>The host's secret store, in memory.</summary>
+public sealed class Secrets : ISecretStore
+{
+    public Dictionary<string, string> Kept { get; } = [];
+
+    public Task<string?> ReadAsync(string key, CancellationToken cancellationToken) => Task.FromResult(Kept.GetValueOrDefault(key));
+
+    public Task WriteAsync(string key, string value, CancellationToken cancellationToken)
+    {
+        Kept[key] = value;
+        return Task.CompletedTask;
+    }
+
+    public Task DeleteAsync(string key, CancellationToken cancellationToken)
+    {
+        Kept.Remove(key);
+        return Task.CompletedTask;
+    }
 }

@@ -49,7 +49,7 @@ internal sealed class ProductAccessHandler :
         AnswerAsync(_access.ResendVerificationAsync, cancellationToken);
 
     public Task<ProductAccessReading> HandleAsync(SignOutOfProduct command, CancellationToken cancellationToken) =>
-        ReadAfterAsync(async token => { await _access.SignOutAsync(token).ConfigureAwait(false); return 0; }, cancellationToken);
+        ReadAfterAsync(_access.SignOutAsync, cancellationToken);
 
     public Task<LicenseActivation> HandleAsync(ActivateLicense command, CancellationToken cancellationToken)
     {
@@ -77,7 +77,7 @@ internal sealed class ProductAccessHandler :
         _access.InTurnAsync(_licenses.PendingDeactivationCodeAsync, cancellationToken);
 
     public Task<ProductAccessReading> HandleAsync(ForgetDeactivationCode command, CancellationToken cancellationToken) =>
-        ReadAfterAsync(async token => { await _access.ForgetDeactivationCodeAsync(token).ConfigureAwait(false); return 0; }, cancellationToken);
+        ReadAfterAsync(_access.ForgetDeactivationCodeAsync, cancellationToken);
 
     public Task<ProductAccessReading> HandleAsync(DeclareNonCommercialUse command, CancellationToken cancellationToken) =>
         ReadAfterAsync(_access.UseNonCommercialAsync, cancellationToken);
@@ -98,7 +98,7 @@ internal sealed class ProductAccessHandler :
         };
     }
 
-    private Task<ProductAccessReading> ReadAfterAsync<T>(Func<CancellationToken, Task<T>> step, CancellationToken cancellationToken) =>
+    private Task<ProductAccessReading> ReadAfterAsync(Func<CancellationToken, Task> step, CancellationToken cancellationToken) =>
         _access.InTurnAsync(async token =>
         {
             await step(token).ConfigureAwait(false);

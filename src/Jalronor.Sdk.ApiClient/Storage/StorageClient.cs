@@ -66,19 +66,7 @@ internal sealed class StorageClient : IStorageClient
     {
         ArgumentNullException.ThrowIfNull(id);
 
-        try
-        {
-            using var answer = await _api.ContentAsync(id, cancellationToken).ConfigureAwait(false);
-            var content = await answer.Content.ReadAsByteArrayAsync(cancellationToken).ConfigureAwait(false);
-
-            return answer.IsSuccessStatusCode
-                ? ApiResult<byte[]>.Success(content)
-                : ApiResult<byte[]>.Failure(ApiProblemReader.Read(answer.StatusCode, System.Text.Encoding.UTF8.GetString(content), answer.ReasonPhrase));
-        }
-        catch (Exception failure) when (failure is HttpRequestException or TimeoutException or Polly.ExecutionRejectedException)
-        {
-            return ApiResult<byte[]>.Failure(ApiProblemReader.OfNoAnswer(failure));
-        }
+        return await _api.ContentAsync(id, cancellationToken).AsResultAsync().ConfigureAwait(false);
     }
 
     public async Task<ApiResult<FileLinkResponse>> LinkAsync(string id, CancellationToken cancellationToken)

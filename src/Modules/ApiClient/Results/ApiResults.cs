@@ -47,6 +47,27 @@ public static class ApiResults
         }
     }
 
+    /// <summary>A raw answer's bytes, or, where it was refused or never came, failed with what one says.</summary>
+    /// <exception cref="ArgumentNullException"><paramref name="response"/> is null.</exception>
+    public static async Task<ApiResult<byte[]>> AsResultAsync(this Task<HttpResponseMessage> response)
+    {
+        ArgumentNullException.ThrowIfNull(response);
+
+        try
+        {
+            using HttpResponseMessage received = await response.ConfigureAwait(false);
+            byte[] content = await received.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+
+            return received.IsSuccessStatusCode
+                ? ApiResult<byte[]>.Success(content)
+                : ApiResult<byte[]>.Failure(ApiProblemReader.Read(received.StatusCode, System.Text.Encoding.UTF8.GetString(content), received.ReasonPhrase));
+        }
+        catch (Exception failure) when (IsOfTheCallAndNotOfTheCaller(failure))
+        {
+            return ApiResult<byte[]>.Failure(ApiProblemReader.OfNoAnswer(failure));
+        }
+    }
+
     // Refit keeps the body it refused beside what it was refused with.
     private static ApiProblem RefusalOf(IApiResponse received)
     {
