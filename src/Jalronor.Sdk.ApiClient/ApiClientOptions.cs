@@ -30,10 +30,10 @@ public sealed class ApiClientOptions
     public int KeptReadings { get; set; } = DefaultKeptReadings;
 
     /// <summary>
-    /// The header the tenant is named in on every request, by default <c>X-Tenant-Id</c>.
+    /// The header the tenant is named in on every request, by default <c>X-Jalronor-Tenant</c>.
     /// </summary>
     [Required]
-    public string TenantHeader { get; set; } = "X-Tenant-Id";
+    public string TenantHeader { get; set; } = "X-Jalronor-Tenant";
 
     /// <summary>Where the identity service is mounted under the border's root, by default <c>/identity</c>.</summary>
     [Required]

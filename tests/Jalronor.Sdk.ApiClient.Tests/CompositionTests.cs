@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net;
 using Jalronor.Sdk.ApiClient.DependencyInjection;
 using Jalronor.Sdk.ApiClient.Results;
@@ -43,8 +44,9 @@ public sealed class CompositionTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task Without_accept_language_and_without_resilience_the_header_and_the_retries_are_left_out()
+    public async Task Without_accept_language_by_composition_or_setting_and_without_resilience_the_header_and_the_retries_are_left_out()
     {
+        CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("de-AT");
         var recorder = new Recorder(_ => HttpStatusCode.ServiceUnavailable);
         using var services = backend.Compose(c => c.Client<IEchoApi>().WithoutAcceptLanguage().WithoutResilience(), more: (s, _) => recorder.Serve(s));
 
@@ -52,6 +54,10 @@ public sealed class CompositionTests(BackendFixture backend)
 
         Assert.Empty(recorder.Last.Headers.AcceptLanguage);
         Assert.Single(recorder.Sent);
+
+        using var bySetting = backend.Compose(c => c.Client<IEchoApi>(), new Dictionary<string, string?> { ["ApiClient:SendAcceptLanguage"] = "false" }, (s, _) => recorder.Serve(s));
+        await bySetting.GetRequiredService<IEchoApi>().PostAsync();
+        Assert.Empty(recorder.Last.Headers.AcceptLanguage);
     }
 
     [Theory]

@@ -2,6 +2,7 @@ using System.Net;
 using Jalronor.Sdk.ApiClient.Billing;
 using Jalronor.Sdk.ApiClient.Entitlements;
 using Jalronor.Sdk.ApiClient.Identity;
+using Jalronor.Sdk.ApiClient.Sessions;
 using Jalronor.Sdk.Application.Dispatching;
 using Jalronor.Sdk.Billing.Contracts;
 using Jalronor.Sdk.Entitlements.Contracts;
@@ -42,7 +43,7 @@ public sealed class EntitlementsBillingTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task A_read_is_kept_forgotten_per_app_on_a_write_and_cleared_on_sign_out()
+    public async Task A_read_is_kept_forgotten_per_app_on_a_write_and_cleared_on_sign_out_another_sign_in_or_a_refused_renewal()
     {
         using var services = backend.Compose(c => c.WithIdentity().WithEntitlements());
         var (person, _) = await backend.SignUpAsync(services);
@@ -64,6 +65,13 @@ public sealed class EntitlementsBillingTests(BackendFixture backend)
         await services.GetRequiredService<IIdentityClient>().SignOutAsync(default);
         await services.GetRequiredService<IIdentityClient>().SignInAsync(new SignInRequest { Email = person.Email, Password = person.Password }, default);
         Assert.Equal("pro", (await entitlements.TenantAsync("cloud", default)).Value!.PlanId);
+
+        await backend.SignUpAsync(services, "Grace");
+        Assert.Null((await entitlements.TenantAsync("cloud", default)).Value!.PlanId);
+        var sessions = services.GetRequiredService<IApiSessionStore>();
+        await sessions.WriteAsync((await sessions.ReadAsync(default)) with { AccessToken = "stale", RefreshToken = "unknown" }, default);
+        Assert.True((await services.GetRequiredService<IIdentityClient>().MeAsync(default)).IsFailure);
+        Assert.Equal(HttpStatusCode.Unauthorized, (await entitlements.TenantAsync("cloud", default)).Problem!.Status);
     }
 
     [Fact]

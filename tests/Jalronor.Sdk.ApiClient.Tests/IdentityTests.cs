@@ -1,6 +1,7 @@
 using System.Globalization;
 using System.Net;
 using Jalronor.Sdk.ApiClient.Identity;
+using Jalronor.Sdk.ApiClient.Members;
 using Jalronor.Sdk.ApiClient.Results;
 using Jalronor.Sdk.ApiClient.Sessions;
 using Jalronor.Sdk.Application.Dispatching;
@@ -171,7 +172,7 @@ public sealed class IdentityTests(BackendFixture backend)
     public async Task Every_call_carries_the_token_the_tenant_and_the_language_and_an_own_tenant_keeps_its_header()
     {
         var recorder = new Recorder(_ => HttpStatusCode.OK);
-        using var services = backend.Compose(c => c.Client<IEchoApi>(), more: (s, _) => recorder.Serve(s));
+        using var services = backend.Compose(c => c.Client<IEchoApi>().WithMembers(), more: (s, _) => recorder.Serve(s));
         var tenant = new TenantId(Guid.NewGuid());
         await services.GetRequiredService<IApiSessionStore>().WriteAsync(new ApiSession { AccessToken = "token", User = new UserId(Guid.NewGuid()), TenantId = tenant }, default);
         var echo = services.GetRequiredService<IEchoApi>();
@@ -181,11 +182,16 @@ public sealed class IdentityTests(BackendFixture backend)
         {
             await echo.PlainAsync();
             Assert.Equal("Bearer token", recorder.Last.Headers.Authorization!.ToString());
-            Assert.Equal(tenant.ToCanonicalString(), recorder.Last.Headers.GetValues("X-Tenant-Id").Single());
+            Assert.Equal(tenant.ToCanonicalString(), recorder.Last.Headers.GetValues("X-Jalronor-Tenant").Single());
             Assert.Equal("fr-FR", recorder.Last.Headers.AcceptLanguage.Single().Value);
 
             await echo.OwnTenantAsync("its-own");
-            Assert.Equal("its-own", recorder.Last.Headers.GetValues("X-Tenant-Id").Single());
+            Assert.Equal("its-own", recorder.Last.Headers.GetValues("X-Jalronor-Tenant").Single());
+
+            var named = Guid.NewGuid();
+            await services.GetRequiredService<IMembersClient>().InvitationsAsync(null, null, null, named, default);
+            Assert.Equal(named.ToString(), recorder.Last.Headers.GetValues("X-Jalronor-Tenant").Single());
+            Assert.False(recorder.Last.Headers.Contains("X-Tenant-Id"));
         }
         finally
         {

@@ -14,7 +14,7 @@ public interface IEchoApi
     Task<IApiResponse> PlainAsync(CancellationToken cancellationToken = default);
 
     [Get("/echo")]
-    Task<IApiResponse> OwnTenantAsync([Header("X-Tenant-Id")] string tenant, [Property(ApiRequestOptions.OwnTenantProperty)] bool ownTenant = true, CancellationToken cancellationToken = default);
+    Task<IApiResponse> OwnTenantAsync([Header("X-Jalronor-Tenant")] string tenant, [Property(ApiRequestOptions.OwnTenantProperty)] bool ownTenant = true, CancellationToken cancellationToken = default);
 
     [Post("/echo")]
     Task<IApiResponse> PostAsync(CancellationToken cancellationToken = default);

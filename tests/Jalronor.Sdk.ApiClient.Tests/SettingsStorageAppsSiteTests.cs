@@ -37,7 +37,7 @@ public sealed class SettingsStorageAppsSiteTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task A_kept_schema_is_served_without_a_call_and_gone_after_sign_out()
+    public async Task A_kept_schema_is_served_without_a_call_and_gone_after_another_sign_in_or_sign_out()
     {
         using var services = backend.Compose(c => c.WithIdentity().WithSettings());
         await backend.SignUpAsync(services);
@@ -46,6 +46,8 @@ public sealed class SettingsStorageAppsSiteTests(BackendFixture backend)
         var kept = await settings.SchemaAsync("studio", default);
 
         Assert.Same(kept.Value, (await settings.SchemaAsync("studio", default)).Value);
+        await backend.SignUpAsync(services, "Grace");
+        Assert.NotSame(kept.Value, (await settings.SchemaAsync("studio", default)).Value);
         await identity.SignOutAsync(default);
         Assert.Equal(HttpStatusCode.Unauthorized, (await settings.SchemaAsync("studio", default)).Problem!.Status);
     }

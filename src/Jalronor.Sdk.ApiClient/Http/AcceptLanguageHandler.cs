@@ -1,9 +1,13 @@
 using System.Globalization;
+using Microsoft.Extensions.Options;
 
 namespace Jalronor.Sdk.ApiClient.Http;
 
-/// <summary>Names the current UI culture in the Accept-Language header, where the request names none.</summary>
-public sealed class AcceptLanguageHandler : DelegatingHandler
+/// <summary>
+/// Names the current UI culture in the Accept-Language header, where the request names none and
+/// <see cref="ApiClientOptions.SendAcceptLanguage"/> is on.
+/// </summary>
+public sealed class AcceptLanguageHandler( IOptionsMonitor<ApiClientOptions> settings ) : DelegatingHandler
 {
 	protected override Task<HttpResponseMessage> SendAsync( HttpRequestMessage request, CancellationToken cancellationToken )
 	{
@@ -11,7 +15,7 @@ public sealed class AcceptLanguageHandler : DelegatingHandler
 
 		var culture = CultureInfo.CurrentUICulture.Name;
 
-		if ( request.Headers.AcceptLanguage.Count is 0 && culture.Length > 0 )
+		if ( settings.CurrentValue.SendAcceptLanguage && request.Headers.AcceptLanguage.Count is 0 && culture.Length > 0 )
 		{
 			request.Headers.AcceptLanguage.ParseAdd( culture );
 		}

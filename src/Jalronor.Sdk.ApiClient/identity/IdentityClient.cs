@@ -179,13 +179,14 @@ internal sealed class IdentityClient : IIdentityClient
 		return await _api.ChangePasswordAsync( request, cancellationToken ).AsResultAsync().ConfigureAwait( false );
 	}
 
-	// A way in keeps the session it gives.
+	// A way in keeps the session it gives, and nothing kept for the one before.
 	private async Task<ApiResult<AccessResponse>> KeptAsync( Task<Refit.IApiResponse<AccessResponse>> call, CancellationToken cancellationToken )
 	{
 		var result = await call.AsResultAsync().ConfigureAwait( false );
 
 		if ( result is { IsSuccess: true, Value: { } access } )
 		{
+			await _kept.ClearAllAsync( cancellationToken ).ConfigureAwait( false );
 			await _sessions.WriteAsync( ApiSession.Of( access ), cancellationToken ).ConfigureAwait( false );
 		}
 
@@ -196,10 +197,6 @@ internal sealed class IdentityClient : IIdentityClient
 	private async Task LetGoAsync( CancellationToken cancellationToken )
 	{
 		await _sessions.ClearAsync( cancellationToken ).ConfigureAwait( false );
-
-		foreach ( var kept in _kept )
-		{
-			await kept.ClearAsync( cancellationToken ).ConfigureAwait( false );
-		}
+		await _kept.ClearAllAsync( cancellationToken ).ConfigureAwait( false );
 	}
 }

@@ -33,7 +33,7 @@ public sealed class SessionRenewal
 
 	/// <summary>
 	/// Renews the session unless a renewal was made since <paramref name="seen"/>; whether a renewed session now stands.
-	/// A refused renewal clears the session; a backend out of reach leaves it for the next try.
+	/// A refused renewal clears the session and what was kept for it; a backend out of reach leaves it for the next try.
 	/// </summary>
 	public async Task<bool> RenewAsync( int seen, CancellationToken cancellationToken )
 	{
@@ -66,6 +66,7 @@ public sealed class SessionRenewal
 			if ( renewed.Problem?.Code is not (ApiErrors.UnreachableCode or ApiErrors.TimeoutCode) )
 			{
 				await _sessions.ClearAsync( cancellationToken ).ConfigureAwait( false );
+				await _services.GetServices<IClearedOnSignOut>().ClearAllAsync( cancellationToken ).ConfigureAwait( false );
 			}
 
 			return false;
