@@ -347,13 +347,7 @@ public sealed partial class ProductAccess
 		}
 	}
 
-	private async Task ForgetEverythingKeptAsync(CancellationToken cancellationToken)
-	{
-		foreach (var kept in _kept)
-		{
-			await kept.ClearAsync(cancellationToken).ConfigureAwait(false);
-		}
-	}
+	private Task ForgetEverythingKeptAsync(CancellationToken cancellationToken) => _kept.ClearAllAsync(cancellationToken);
 
 	private void Enter(CurrentUserResponse? person, string? planId, DateTimeOffset? expiresOn)
 	{
