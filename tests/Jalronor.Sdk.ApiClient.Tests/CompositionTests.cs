@@ -107,9 +107,10 @@ public sealed class CompositionTests(BackendFixture backend)
     [Fact]
     public async Task Nothing_listening_and_an_attempt_past_its_timeout_come_back_as_failures_and_the_callers_cancellation_throws()
     {
-        using var nowhere = backend.Compose(c => c.WithIdentity(), new Dictionary<string, string?> { ["ApiClient:BaseAddress"] = "http://127.0.0.1:9" });
+        using var nowhere = backend.Compose(c => c.WithIdentity().WithStorage(), new Dictionary<string, string?> { ["ApiClient:BaseAddress"] = "http://127.0.0.1:9" });
         var unreachable = await nowhere.GetRequiredService<Identity.IIdentityClient>().MeAsync(default);
         Assert.Equal(ApiErrors.UnreachableCode, unreachable.Problem!.Code);
+        Assert.Equal(ApiErrors.UnreachableCode, (await nowhere.GetRequiredService<Storage.IStorageClient>().ContentAsync("file", default)).Problem!.Code);
 
         var slow = new Recorder(_ => HttpStatusCode.OK) { Delay = TimeSpan.FromSeconds(5) };
         var timeouts = new Dictionary<string, string?> { ["ApiClient:Resilience:AttemptTimeout"] = "00:00:00.200", ["ApiClient:Resilience:MaxRetries"] = "0" };

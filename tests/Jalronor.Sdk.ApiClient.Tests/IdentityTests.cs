@@ -166,6 +166,12 @@ public sealed class IdentityTests(BackendFixture backend)
         await sessions.WriteAsync(ApiSession.Of(access) with { AccessToken = "stale", RefreshToken = "unknown" }, default);
         Assert.Equal(HttpStatusCode.Unauthorized, (await identity.MeAsync(default)).Problem!.Status);
         Assert.Null(await sessions.ReadAsync(default));
+
+        var failing = new Recorder(request => request.RequestUri!.AbsolutePath.EndsWith("/refresh") ? HttpStatusCode.ServiceUnavailable : HttpStatusCode.Unauthorized);
+        using var down = backend.Compose(c => c.WithIdentity(), more: (s, _) => failing.Serve(s));
+        await down.GetRequiredService<IApiSessionStore>().WriteAsync(ApiSession.Of(access), default);
+        Assert.Equal(HttpStatusCode.Unauthorized, (await down.GetRequiredService<IIdentityClient>().MeAsync(default)).Problem!.Status);
+        Assert.NotNull(await down.GetRequiredService<IApiSessionStore>().ReadAsync(default));
     }
 
     [Fact]

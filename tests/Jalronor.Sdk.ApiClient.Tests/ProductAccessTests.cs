@@ -64,6 +64,21 @@ public sealed class ProductAccessTests(BackendFixture backend) : IDisposable
     }
 
     [Fact]
+    public async Task Asking_for_the_standing_while_the_startup_check_runs_waits_for_it()
+    {
+        using var services = Compose();
+        await backend.SignUpAsync(services);
+        var held = new TaskCompletionSource();
+        _host.Held = held.Task;
+        var check = services.GetRequiredService<ProductAccessAtStartup>().CheckAsync(services.GetRequiredService<ProductAccess.ProductAccess>(), default);
+        var asked = Dispatcher(services).QueryAsync(new GetProductStanding(), default);
+        await Task.Delay(300);
+        Assert.Equal(1, _host.MachinesAsked);
+        held.SetResult();
+        Assert.Equal((ProductStanding.Unverified, ProductStanding.Unverified), (await check, (await asked).Standing));
+    }
+
+    [Fact]
     public async Task With_the_backend_out_of_reach_signing_in_is_refused_and_a_check_reads_unreachable()
     {
         var sessions = new InMemoryApiSessionStore();
@@ -266,7 +281,16 @@ public sealed class ProductAccessTests(BackendFixture backend) : IDisposable
 
         public Dictionary<string, MachineFileText> Files { get; } = [];
 
-        public Task<string> MachineAsync(CancellationToken cancellationToken) => Task.FromResult("machine-1");
+        public Task Held { get; set; } = Task.CompletedTask;
+
+        public int MachinesAsked;
+
+        public async Task<string> MachineAsync(CancellationToken cancellationToken)
+        {
+            Interlocked.Increment(ref MachinesAsked);
+            await Held;
+            return "machine-1";
+        }
 
         public Task OpenAsync(Uri address, CancellationToken cancellationToken)
         {

@@ -59,6 +59,7 @@ public sealed partial class ProductAccess
 	private readonly IFileDialogs? _dialogs;
 	private readonly IMachineFiles? _files;
 	private readonly ProductAccessAtStartup? _atStartup;
+	private readonly AsyncLocal<bool> _decidesAtStartup = new();
 	private readonly SemaphoreSlim _turn = new SemaphoreSlim(1, 1);
 	private string? _holder;
 	private string? _machineId;
@@ -121,7 +122,7 @@ public sealed partial class ProductAccess
 	/// <summary>
 	/// Gets or sets a value indicating whether the standing is being decided by the startup check itself, so asking for it does not end that check.
 	/// </summary>
-	internal bool DecidesAtStartup { get; set; }
+	internal bool DecidesAtStartup { get => _decidesAtStartup.Value; set => _decidesAtStartup.Value = value; }
 
 	/// <summary>
 	/// Gets a value indicating whether the manager's verdict is non-commercial use.

@@ -33,7 +33,7 @@ public sealed class SessionRenewal
 
 	/// <summary>
 	/// Renews the session unless a renewal was made since <paramref name="seen"/>; whether a renewed session now stands.
-	/// A refused renewal clears the session and what was kept for it; a backend out of reach leaves it for the next try.
+	/// A refused renewal clears the session and what was kept for it; a backend out of reach or failing leaves it for the next try.
 	/// </summary>
 	public async Task<bool> RenewAsync( int seen, CancellationToken cancellationToken )
 	{
@@ -63,7 +63,7 @@ public sealed class SessionRenewal
 				return true;
 			}
 
-			if ( renewed.Problem?.Code is not (ApiErrors.UnreachableCode or ApiErrors.TimeoutCode) )
+			if ( renewed.Problem is { Code: not (ApiErrors.UnreachableCode or ApiErrors.TimeoutCode), Status: < System.Net.HttpStatusCode.InternalServerError } )
 			{
 				await _sessions.ClearAsync( cancellationToken ).ConfigureAwait( false );
 				await _services.GetServices<IClearedOnSignOut>().ClearAllAsync( cancellationToken ).ConfigureAwait( false );

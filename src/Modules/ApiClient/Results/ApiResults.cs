@@ -62,6 +62,11 @@ public static class ApiResults
                 ? ApiResult<byte[]>.Success(content)
                 : ApiResult<byte[]>.Failure(ApiProblemReader.Read(received.StatusCode, System.Text.Encoding.UTF8.GetString(content), received.ReasonPhrase));
         }
+        catch (ApiRequestException transport) when (IsOfTheCallAndNotOfTheCaller(transport.InnerException ?? transport))
+        {
+            // Refit wraps what never came back as a raw answer; the cause is read as above.
+            return ApiResult<byte[]>.Failure(ApiProblemReader.OfNoAnswer(transport.InnerException ?? transport));
+        }
         catch (Exception failure) when (IsOfTheCallAndNotOfTheCaller(failure))
         {
             return ApiResult<byte[]>.Failure(ApiProblemReader.OfNoAnswer(failure));
