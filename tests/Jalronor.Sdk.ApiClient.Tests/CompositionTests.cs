@@ -120,6 +120,11 @@ public sealed class CompositionTests(BackendFixture backend)
 
         using var cancelled = new CancellationTokenSource(TimeSpan.FromMilliseconds(50));
         await Assert.ThrowsAnyAsync<OperationCanceledException>(() => identity.MeAsync(cancelled.Token));
+
+        var endless = new Recorder(_ => HttpStatusCode.OK) { Body = () => new StreamContent(new System.IO.Pipelines.Pipe().Reader.AsStream()) };
+        using var downloading = backend.Compose(c => c.WithIdentity().WithStorage(), more: (s, _) => endless.Serve(s));
+        using var given = new CancellationTokenSource(TimeSpan.FromMilliseconds(200));
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => downloading.GetRequiredService<Storage.IStorageClient>().ContentAsync("file", given.Token).WaitAsync(TimeSpan.FromSeconds(5)));
     }
 
     private sealed class Kept : IApiSessionStore

@@ -30,6 +30,9 @@ public sealed class Recorder(Func<HttpRequestMessage, HttpStatusCode> answer) : 
     /// <summary>How long it takes to answer.</summary>
     public TimeSpan Delay { get; init; }
 
+    /// <summary>What it answers with; <c>{}</c> where nothing is said.</summary>
+    public Func<HttpContent>? Body { get; init; }
+
     protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
     {
         lock (Sent)
@@ -37,7 +40,7 @@ public sealed class Recorder(Func<HttpRequestMessage, HttpStatusCode> answer) : 
             Sent.Add(request);
         }
         await Task.Delay(Delay, cancellationToken);
-        return new HttpResponseMessage(answer(request)) { Content = new StringContent("{}"), RequestMessage = request };
+        return new HttpResponseMessage(answer(request)) { Content = Body?.Invoke() ?? new StringContent("{}"), RequestMessage = request };
     }
 
     /// <summary>Puts this in place of the network under every client of <paramref name="services"/>.</summary>

@@ -66,7 +66,7 @@ internal sealed class StorageClient : IStorageClient
     {
         ArgumentNullException.ThrowIfNull(id);
 
-        return await _api.ContentAsync(id, cancellationToken).AsResultAsync().ConfigureAwait(false);
+        return await _api.ContentAsync(id, cancellationToken).AsResultAsync(cancellationToken).ConfigureAwait(false);
     }
 
     public async Task<ApiResult<FileLinkResponse>> LinkAsync(string id, CancellationToken cancellationToken)

@@ -49,14 +49,14 @@ public static class ApiResults
 
     /// <summary>A raw answer's bytes, or, where it was refused or never came, failed with what one says.</summary>
     /// <exception cref="ArgumentNullException"><paramref name="response"/> is null.</exception>
-    public static async Task<ApiResult<byte[]>> AsResultAsync(this Task<HttpResponseMessage> response)
+    public static async Task<ApiResult<byte[]>> AsResultAsync(this Task<HttpResponseMessage> response, CancellationToken cancellationToken = default)
     {
         ArgumentNullException.ThrowIfNull(response);
 
         try
         {
             using HttpResponseMessage received = await response.ConfigureAwait(false);
-            byte[] content = await received.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+            byte[] content = await received.Content.ReadAsByteArrayAsync(cancellationToken).ConfigureAwait(false);
 
             return received.IsSuccessStatusCode
                 ? ApiResult<byte[]>.Success(content)
