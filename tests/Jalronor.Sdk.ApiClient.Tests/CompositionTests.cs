@@ -94,6 +94,17 @@ public sealed class CompositionTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task A_host_clients_relative_route_stays_under_the_base_address_path()
+    {
+        var recorder = new Recorder(_ => HttpStatusCode.OK);
+        using var services = backend.Compose(c => c.Client<IEchoApi>(), new Dictionary<string, string?> { ["ApiClient:BaseAddress"] = "http://127.0.0.1:1/gateway" }, (s, _) => recorder.Serve(s));
+
+        await services.GetRequiredService<IEchoApi>().PostAsync();
+
+        Assert.Equal("http://127.0.0.1:1/gateway/echo", recorder.Last.RequestUri!.AbsoluteUri);
+    }
+
+    [Fact]
     public async Task With_resilience_turned_off_in_the_settings_a_503_is_not_retried()
     {
         var recorder = new Recorder(_ => HttpStatusCode.ServiceUnavailable);

@@ -16,7 +16,7 @@ public interface IEchoApi
     [Get("/echo")]
     Task<IApiResponse> OwnTenantAsync([Header("X-Jalronor-Tenant")] string tenant, [Property(ApiRequestOptions.OwnTenantProperty)] bool ownTenant = true, CancellationToken cancellationToken = default);
 
-    [Post("/echo")]
+    [Post("./echo")]
     Task<IApiResponse> PostAsync(CancellationToken cancellationToken = default);
 }
 

@@ -257,7 +257,7 @@ public static class ServiceCollectionExtensions
     private static void ConfigureFromOptions(IServiceProvider provider, HttpClient client)
     {
         var options = provider.GetRequiredService<IOptions<ApiClientOptions>>().Value;
-        client.BaseAddress = RootOf(options);
+        client.BaseAddress = WithTrailingSlash(RootOf(options));
         client.Timeout = options.Timeout;
     }
 
