@@ -1,7 +1,6 @@
 using Jalronor.Sdk.ApiClient.ProductAccess;
 using Jalronor.Sdk.Application.Dispatching;
 using Jalronor.Sdk.Application.Generated;
-using Jalronor.Sdk.Composition.Time;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
@@ -31,7 +30,7 @@ public static class ProductAccessServiceCollectionExtensions
             .Validate(site => site.IsValid(), "The Site BaseAddress field must be an absolute URI of scheme 'http' or 'https'.").ValidateOnStart();
 
         services.AddLogging();
-        services.TryAddSingleton<TimeProvider>(StorableTimeProvider.System);
+        services.TryAddSingleton<TimeProvider>(TimeProvider.System);
         services.TryAddSingleton<ILicenseStore, FileLicenseStore>();
         services.TryAddSingleton<INonCommercialUseStore, FileNonCommercialUseStore>();
         services.TryAddSingleton<JalronorSite>();

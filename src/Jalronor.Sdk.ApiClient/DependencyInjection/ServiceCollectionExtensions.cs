@@ -18,7 +18,6 @@ using Jalronor.Sdk.Application.Dispatching;
 using Jalronor.Sdk.Application.Handlers;
 using Jalronor.Sdk.Composition.DependencyInjection;
 using Jalronor.Sdk.Composition.Settings;
-using Jalronor.Sdk.Composition.Time;
 using Jalronor.Sdk.Desktop.Storage;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
@@ -55,7 +54,7 @@ public static class ServiceCollectionExtensions
         services.TryAddSingleton<IApiAddresses, ApiAddresses>();
 
         services.AddHttpClient();
-        services.TryAddSingleton<TimeProvider>(StorableTimeProvider.System);
+        services.TryAddSingleton<TimeProvider>(TimeProvider.System);
 
         sessionStore?.Invoke(services);
         services.TryAddSingleton<IApiSessionStore, InMemoryApiSessionStore>();
