@@ -47,9 +47,9 @@ public static class ServiceCollectionExtensions
         ArgumentNullException.ThrowIfNull(clients);
 
         // Defines the ApiClient section among the app settings.
-        services.AddAppSettings(at => at.Define<ApiClientOptions>("ApiClient"));
+        services.AddAppSettings(at => at.Define<ApiClientOptions>(ApiClientOptions.SectionName));
 
-        services.AddOptions<ApiClientOptions>().Bind(configuration.GetSection("ApiClient")).ValidateDataAnnotations().ValidateOnStart();
+        services.AddOptions<ApiClientOptions>().Bind(configuration.GetSection(ApiClientOptions.SectionName)).ValidateDataAnnotations().ValidateOnStart();
         services.TryAddEnumerable(ServiceDescriptor.Singleton<IValidateOptions<ApiClientOptions>, ApiClientOptionsValidator>());
         services.TryAddSingleton<IApiAddresses, ApiAddresses>();
 

@@ -13,7 +13,7 @@ public interface IFederationClient
 	Task<ApiResult<FederationResponse>> FederationAsync( string? app, CancellationToken cancellationToken ) => FederationAsync( app, null, cancellationToken );
 
 	/// <summary>As <see cref="FederationAsync(string?,Guid?,CancellationToken)"/>, without an app or tenant.</summary>
-	Task<ApiResult<FederationResponse>> FederationAsync( CancellationToken cancellationToken ) => FederationAsync( (string?)null, cancellationToken );
+	Task<ApiResult<FederationResponse>> FederationAsync( CancellationToken cancellationToken ) => FederationAsync( null, cancellationToken );
 
 	/// <summary>Writes the federation configuration.</summary>
 	Task<ApiResult<FederationResponse>> WriteAsync( WriteFederationRequest request, string? app, Guid? tenant, CancellationToken cancellationToken );
@@ -31,7 +31,7 @@ public interface IFederationClient
 	Task<ApiResult> TurnOffAsync( string? app, CancellationToken cancellationToken ) => TurnOffAsync( app, null, cancellationToken );
 
 	/// <summary>As <see cref="TurnOffAsync(string?,Guid?,CancellationToken)"/>, without an app or tenant.</summary>
-	Task<ApiResult> TurnOffAsync( CancellationToken cancellationToken ) => TurnOffAsync( (string?)null, cancellationToken );
+	Task<ApiResult> TurnOffAsync( CancellationToken cancellationToken ) => TurnOffAsync( null, cancellationToken );
 
 	/// <summary>The domains claimed for federation.</summary>
 	Task<ApiResult<FederationDomainsResponse>> DomainsAsync( string? app, Guid? tenant, CancellationToken cancellationToken );
@@ -40,7 +40,7 @@ public interface IFederationClient
 	Task<ApiResult<FederationDomainsResponse>> DomainsAsync( string? app, CancellationToken cancellationToken ) => DomainsAsync( app, null, cancellationToken );
 
 	/// <summary>As <see cref="DomainsAsync(string?,Guid?,CancellationToken)"/>, without an app or tenant.</summary>
-	Task<ApiResult<FederationDomainsResponse>> DomainsAsync( CancellationToken cancellationToken ) => DomainsAsync( (string?)null, cancellationToken );
+	Task<ApiResult<FederationDomainsResponse>> DomainsAsync( CancellationToken cancellationToken ) => DomainsAsync( null, cancellationToken );
 
 	/// <summary>Claims a domain.</summary>
 	Task<ApiResult<FederationDomainResponse>> ClaimAsync( string domain, string? app, Guid? tenant, CancellationToken cancellationToken );

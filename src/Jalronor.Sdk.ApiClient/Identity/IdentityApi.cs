@@ -1,5 +1,6 @@
 using System.Net.Http.Json;
 using Jalronor.Sdk.ApiClient.Federation;
+using Jalronor.Sdk.ApiClient.Http;
 using Jalronor.Sdk.Identity.Contracts;
 using Refit;
 
@@ -15,12 +16,12 @@ public partial interface IIdentityApi
 {
     [Get("./external/providers")]
     Task<IApiResponse<ExternalProvidersResponse>> ProvidersAsync(
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Get("./password/policy")]
     Task<IApiResponse<PasswordPolicyResponse>> PasswordPolicyAsync(
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Get("./me")]
@@ -30,20 +31,20 @@ public partial interface IIdentityApi
     [Post("./sign-up")]
     Task<IApiResponse<AccessResponse>> SignUpAsync(
         [Body] SignUpRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
-        [Property("Jalronor.ApiClient.OwnTenant")] bool ownTenant = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
+        [Property(ApiRequestOptions.OwnTenantProperty)] bool ownTenant = true,
         CancellationToken cancellationToken = default);
 
     [Post("./sign-in")]
     Task<IApiResponse<AccessResponse>> SignInAsync(
         [Body] SignInRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Post("./refresh")]
     Task<IApiResponse<AccessResponse>> RefreshAsync(
         [Body] RefreshRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Post("./sign-out")]
@@ -54,19 +55,19 @@ public partial interface IIdentityApi
     Task<IApiResponse<ExternalStartResponse>> StartExternalAsync(
         string provider,
         [Body] StartExternalRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Post("./external/exchange")]
     Task<IApiResponse<AccessResponse>> ExchangeExternalAsync(
         [Body] ExchangeExternalRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Post("./email/verify")]
     Task<IApiResponse<EmailVerificationResponse>> VerifyEmailAsync(
         [Body] VerifyEmailRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Post("./email/verification")]
@@ -76,13 +77,13 @@ public partial interface IIdentityApi
     [Post("./password/reset-requests")]
     Task<IApiResponse> RequestPasswordResetAsync(
         [Body] RequestPasswordResetRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Post("./password/reset")]
     Task<IApiResponse> ResetPasswordAsync(
         [Body] ResetPasswordRequest request,
-        [Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+        [Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
         CancellationToken cancellationToken = default);
 
     [Post("./me/closure")]

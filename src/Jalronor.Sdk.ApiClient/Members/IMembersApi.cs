@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Jalronor.Sdk.ApiClient.Http;
 using Jalronor.Sdk.Identity.Contracts;
 using Refit;
 
@@ -48,13 +49,13 @@ public partial interface IMembersApi
 
 	[Post("./invitations/read")]
 	Task<IApiResponse<InvitationOfTokenResponse>> ReadInvitationAsync([Body] ReadInvitationRequest request,
-		[Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
+		[Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
 		CancellationToken cancellationToken = default);
 
 	[Post("./invitations/accept")]
 	Task<IApiResponse<AccessResponse>> AcceptInvitationAsync([Body] AcceptInvitationRequest request,
-		[Property("Jalronor.ApiClient.Anonymous")] bool anonymous = true,
-		[Property("Jalronor.ApiClient.OwnTenant")] bool ownTenant = true,
+		[Property(ApiRequestOptions.AnonymousProperty)] bool anonymous = true,
+		[Property(ApiRequestOptions.OwnTenantProperty)] bool ownTenant = true,
 		CancellationToken cancellationToken = default);
 
 	[Get("./{id}/access")]

@@ -24,7 +24,7 @@ public sealed class ApiClientComposition :
     private bool _storage;
     private bool _apps;
 
-    public override string HostName => "ApiClient";
+    public override string HostName => ApiClientOptions.SectionName;
 
     internal IReadOnlyCollection<ApiClientRegistration> Clients => _clients;
     internal Action<IServiceCollection>? SessionStore => _registerSessionStore;
