@@ -34,8 +34,8 @@ internal static class MembersRoutes
 
         members.MapDelete("/{id:guid}/sessions/{sessionId:guid}", (Guid id, Guid sessionId, Caller caller) =>
         {
-            var of = IsOf(Member(store, caller, id));
-            store.Sessions.RemoveAll(s => s.Id == sessionId && of(s));
+            var isOfMember = IsOf(Member(store, caller, id));
+            store.Sessions.RemoveAll(s => s.Id == sessionId && isOfMember(s));
         });
 
         members.MapDelete("/{id:guid}/sessions", (Guid id, Caller caller) => { store.Sessions.RemoveAll(IsOf(Member(store, caller, id))); });

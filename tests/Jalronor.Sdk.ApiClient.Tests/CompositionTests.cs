@@ -32,12 +32,12 @@ public sealed class CompositionTests(BackendFixture backend)
     {
         var store = new InMemoryApiSessionStore();
 
-        using var byType = backend.Compose(c => c.UsingSessionStore<Kept>());
+        using var byType = backend.Compose(c => c.UsingSessionStore<HostSessionStore>());
         using var byInstance = backend.Compose(c => c.UsingSessionStore(store));
         using var secret = backend.Compose(c => c.UsingSecretSessionStore("key"), more: (s, _) => s.AddSingleton<Desktop.Storage.ISecretStore>(new Secrets()));
         using var byDefault = backend.Compose(_ => { });
 
-        Assert.IsType<Kept>(byType.GetRequiredService<IApiSessionStore>());
+        Assert.IsType<HostSessionStore>(byType.GetRequiredService<IApiSessionStore>());
         Assert.Same(store, byInstance.GetRequiredService<IApiSessionStore>());
         Assert.IsType<SecretApiSessionStore>(secret.GetRequiredService<IApiSessionStore>());
         Assert.IsType<InMemoryApiSessionStore>(byDefault.GetRequiredService<IApiSessionStore>());
@@ -138,7 +138,7 @@ public sealed class CompositionTests(BackendFixture backend)
         await Assert.ThrowsAnyAsync<OperationCanceledException>(() => downloading.GetRequiredService<Storage.IStorageClient>().ContentAsync("file", given.Token).WaitAsync(TimeSpan.FromSeconds(5)));
     }
 
-    private sealed class Kept : IApiSessionStore
+    private sealed class HostSessionStore : IApiSessionStore
     {
         public ValueTask<ApiSession> ReadAsync(CancellationToken cancellationToken) => ValueTask.FromResult<ApiSession>(null!);
 

@@ -101,7 +101,7 @@ public static class ServiceCollectionExtensions
         {
             client.Register(services, refitSettings)
                   .ConfigureHttpClient((provider, http) => ConfigureFromOptions(provider, http))
-                  .HangHandlers(sendAcceptLanguage, identity, resilience);
+                  .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
         }
 
         return services;
@@ -133,7 +133,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<IIdentityApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureIdentityFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, true, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, true, resilience);
     }
 
     private static void AddMembers(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -142,7 +142,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<IMembersApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureMembersFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
     private static void AddTenants(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -151,7 +151,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<ITenantsApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureTenantsFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
     private static void AddFederation(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -160,7 +160,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<IFederationApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureFederationFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
     private static void AddBilling(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -169,7 +169,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<IBillingApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureBillingFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
     private static void AddEntitlements(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -182,7 +182,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<IEntitlementsApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureEntitlementsFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
     private static void AddSettings(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -193,7 +193,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<ISettingsApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureSettingsFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
     private static void AddApps(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -202,7 +202,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<IAppsApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureAppsFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
     private static void AddStorage(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool identity, bool resilience)
@@ -211,10 +211,10 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<IStorageApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureStorageFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, identity, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, identity, resilience);
     }
 
-    private static void HangHandlers(this IHttpClientBuilder builder, bool sendAcceptLanguage, bool identity, bool resilience)
+    private static void AddMessageHandlers(this IHttpClientBuilder builder, bool sendAcceptLanguage, bool identity, bool resilience)
     {
         if (identity)
             builder.AddHttpMessageHandler<RenewingSessionHandler>();
@@ -241,7 +241,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<ISiteEventsApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, false, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, false, resilience);
     }
 
     private static void AddSiteContact(IServiceCollection services, RefitSettings settings, bool sendAcceptLanguage, bool resilience)
@@ -250,7 +250,7 @@ public static class ServiceCollectionExtensions
 
         services.AddRefitGeneratedClient<ISiteContactApi>(settings)
                 .ConfigureHttpClient((provider, http) => ConfigureFromOptions(provider, http))
-                .HangHandlers(sendAcceptLanguage, false, resilience);
+                .AddMessageHandlers(sendAcceptLanguage, false, resilience);
     }
 
     private static void ConfigureFromOptions(IServiceProvider provider, HttpClient client)

@@ -15,7 +15,7 @@ internal static class ApiResiliencePolicy
     public const string PipelineName = "Jalronor.ApiClient";
 
     /// <summary>The statuses an answer is only late with.</summary>
-    private static readonly HttpStatusCode[] Passing =
+    private static readonly HttpStatusCode[] Transient =
     [
         HttpStatusCode.RequestTimeout,
         HttpStatusCode.TooManyRequests,
@@ -70,7 +70,7 @@ internal static class ApiResiliencePolicy
 
         pipeline.AddCircuitBreaker(new HttpCircuitBreakerStrategyOptions
         {
-            ShouldHandle = arguments => ValueTask.FromResult(IsPassingFailure(arguments.Outcome)),
+            ShouldHandle = arguments => ValueTask.FromResult(IsTransientFailure(arguments.Outcome)),
             FailureRatio = policy.BreakFailureRatio,
             BreakDuration = policy.BreakDuration,
         });
@@ -85,17 +85,17 @@ internal static class ApiResiliencePolicy
         return ValueTask.FromResult(
             arguments.Context.GetRequestMessage()?.Method is { } method
             && Array.IndexOf(SafeToMakeAgain, method) >= 0
-            && IsPassingFailure(arguments.Outcome));
+            && IsTransientFailure(arguments.Outcome));
     }
 
     // Cancellation never counts; transport failures and attempt timeouts do; any
-    // other exception does not; an answer counts when its status is a passing one.
-    private static bool IsPassingFailure(Outcome<HttpResponseMessage> outcome) => outcome.Exception switch
+    // other exception does not; an answer counts when its status is a transient one.
+    private static bool IsTransientFailure(Outcome<HttpResponseMessage> outcome) => outcome.Exception switch
     {
         OperationCanceledException => false,
         HttpRequestException => true,
         Polly.Timeout.TimeoutRejectedException => true,
         not null => false,
-        _ => outcome.Result is { } answer && Array.IndexOf(Passing, answer.StatusCode) >= 0,
+        _ => outcome.Result is { } answer && Array.IndexOf(Transient, answer.StatusCode) >= 0,
     };
 }
