@@ -1,4 +1,4 @@
-// One short example: a desktop host composing the SDK, run against the backend stand-in (see README).
+// A desktop host composing the SDK, run against the backend stand-in (see README).
 using Jalronor.Sdk.ApiClient.DependencyInjection;
 using Jalronor.Sdk.ApiClient.Entitlements;
 using Jalronor.Sdk.ApiClient.Identity;

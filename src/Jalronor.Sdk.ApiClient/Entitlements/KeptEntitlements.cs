@@ -24,7 +24,7 @@ internal sealed class KeptEntitlements : IClearedOnSignOut
     private readonly BoundedReadings<TenantEntitlementResponse> _kept;
 
     /// <summary>Wires the bound on how many reads ever stay kept.</summary>
-    public KeptEntitlements (int limit = 128)
+    public KeptEntitlements (int limit = ApiClientOptions.DefaultKeptReadings)
     {
         _kept = new BoundedReadings<TenantEntitlementResponse> (limit);
     }
